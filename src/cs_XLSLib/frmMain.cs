@@ -34,7 +34,11 @@ namespace cs_XLSLib
             else
                 target = llHomePage.Text.Substring(e.Link.Start, e.Link.Length);
 
-            System.Diagnostics.Process.Start(target);
+            // Mono's shell-execute never hands an address on to a browser, so on Unix xdg-open does.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", target);
+            else
+                System.Diagnostics.Process.Start(target);
         }
 
         private void btnLoad_Click(object sender, EventArgs e)

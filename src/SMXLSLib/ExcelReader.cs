@@ -57,7 +57,7 @@ namespace SMXLSLib
         [DllImportAttribute("SMXLSLib.dll", EntryPoint = "XLSGetSheetInfoW")]
         public static extern void XLSGetSheetInfoW(IntPtr AHandle, int SheetIndex, [MarshalAs(UnmanagedType.LPWStr)] ref string Caption, int MaxLen, ref int RowCount, ref int ColCount);
         [DllImportAttribute("SMXLSLib.dll", EntryPoint = "XLSGetSheetNameLength")]
-        public static extern int XLSGetSheetNameLength(IntPtr AHandle, [MarshalAs(UnmanagedType.LPStr)] string SheetName);
+        public static extern int XLSGetSheetNameLength(IntPtr AHandle, int SheetIndex);
 
         //cell routines
         [DllImportAttribute("SMXLSLib.dll", EntryPoint = "XLSGetCellType")]

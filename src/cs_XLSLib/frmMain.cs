@@ -100,7 +100,10 @@ namespace cs_XLSLib
 
         private void ClearTabs()
         {
+            System.Collections.ArrayList pages = new System.Collections.ArrayList(tcWorkbook.TabPages);
             tcWorkbook.TabPages.Clear();
+            foreach (TabPage page in pages)
+                page.Dispose(); // disposes its grid too
         }
 
         /// <summary>
